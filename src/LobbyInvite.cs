@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds only a lobby ID.
+/// </summary>
+internal class LobbyInvite
+{
+    public string lobbyId;
+}
