@@ -17,7 +17,7 @@ public class FriendsManager : MonoBehaviour
 {
     [SerializeField] Transform ParentGroup;
 
-    [SerializeField] void Start()
+    void Start()
     {
 
     }
