@@ -46,9 +46,9 @@ public class Manager : MonoBehaviour
     void acceptfriends()
     {
         Debug.Log(FriendsService.Instance.IncomingFriendRequests.Count);
-        foreach (var incr in FriendsService.Instance.IncomingFriendRequests)
+        foreach (var request in FriendsService.Instance.IncomingFriendRequests)
         {
-            FriendsService.Instance.AddFriendAsync(incr.Member.Id);
+            FriendsService.Instance.AddFriendAsync(request.Member.Id);
         }
     }
 
